@@ -104,14 +104,8 @@ namespace UnityEngine {
 
 		static void Load(int index) {
 			nextLevel = -1;
-			foreach (GameObject o in objects.ToList()) {
-				Transform root = o.transform;
-				while (root.parent != null) {
-					root = root.parent;
-				}
-				if (!root.gameObject.kept) {
-					o.Remove();
-				}
+			foreach (GameObject root in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) {
+				root.Remove();
 			}
 			Application.loadedLevel = index;
 			scenes[index].build();
