@@ -138,7 +138,7 @@ public class JobTests {
 		Do("hover Hex 2", "press Destroy Empty Hex", "wait 0.5");
 		Assert.Equal("2", Text("Mistakes Text"));
 		Assert.Equal(new Vector3(-3, 0, 0).ToString(), O("Hex 2").transform.position.ToString());
-		Do("press Select Blue Hex");
+		Do("press Select Blue Hex", "press Select Blue Hex");
 		Assert.Equal("2", Text("Score Text"));
 		Do("wait 0.5");
 		Assert.Null(O("Hex 2"));

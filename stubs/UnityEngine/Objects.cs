@@ -190,8 +190,11 @@ namespace UnityEngine {
 		}
 
 		public void StartCoroutine(string methodName, object value) {
-			MethodInfo method = GetType().GetMethods(Methods).First(m => m.Name == methodName && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(value));
-			Host.Step(this, (IEnumerator)method.Invoke(this, new[] { value }));
+			Host.Step(this, (IEnumerator)GetType().GetMethod(methodName, Methods).Invoke(this, new[] { value }));
+		}
+
+		public void StartCoroutine(IEnumerator routine) {
+			Host.Step(this, routine);
 		}
 
 		internal void Call(string methodName) {

@@ -16,7 +16,7 @@ public class FaderScript : MonoBehaviour {
 		
 		iTween.ColorTo(this.gameObject,new Color(1f,1f,1f,1f),0.8f);
 
-		StartCoroutine("ChangeScene",sceneToLoad);
+		StartCoroutine(ChangeScene(sceneToLoad));
 
 	}
 	
@@ -24,7 +24,7 @@ public class FaderScript : MonoBehaviour {
 		
 		iTween.ColorTo(this.gameObject,new Color(1f,1f,1f,1f),0.8f);
 		
-		StartCoroutine("ChangeScene",sceneToLoad);
+		StartCoroutine(ChangeScene(sceneToLoad));
 		
 	}
 

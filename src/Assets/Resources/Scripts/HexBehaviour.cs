@@ -107,6 +107,7 @@ public class HexBehaviour : MonoBehaviour {
 				}
 				
 				iTween.ScaleTo(this.gameObject,iTween.Hash("scale",new Vector3(0,0,0),"time",0.3f,"oncomplete","DestroyThis"));	// hides the hex tile by shrinking down,
+				GetComponent<MeshCollider>().enabled = false;	// so that the shrinking tile takes no more input
 				
 			}
 			else{
