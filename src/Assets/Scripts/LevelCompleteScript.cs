@@ -158,23 +158,23 @@ public class LevelCompleteScript : MonoBehaviour {
 
 
 
-		int currentSaveSlot2 = 1;
+		int currentSaveSlot = 1;
 		
 		if(GameObject.Find("Game Manager(Clone)") != null){
 			
-			currentSaveSlot2 = GameObject.Find("Game Manager(Clone)").GetComponent<GameManagerScript>().currentSaveSlot;
+			currentSaveSlot = GameObject.Find("Game Manager(Clone)").GetComponent<GameManagerScript>().currentSaveSlot;
 			
 		}
 
-		alreadyUnlockedGems = PlayerPrefs.GetInt(currentSaveSlot2 + "-Level" + Application.loadedLevel,0);
+		alreadyUnlockedGems = PlayerPrefs.GetInt(currentSaveSlot + "-Level" + Application.loadedLevel,0);
 
 
 
 				if( alreadyUnlockedGems < numberOfGemsUnlocked){
 
-			PlayerPrefs.SetInt(currentSaveSlot2 + "-Level" + Application.loadedLevel,numberOfGemsUnlocked);
+			PlayerPrefs.SetInt(currentSaveSlot + "-Level" + Application.loadedLevel,numberOfGemsUnlocked);
 			
-			PlayerPrefs.SetInt(currentSaveSlot2 + "-NumberOfGems",PlayerPrefs.GetInt(currentSaveSlot2 + "-NumberOfGems") + (numberOfGemsUnlocked - alreadyUnlockedGems));
+			PlayerPrefs.SetInt(currentSaveSlot + "-NumberOfGems",PlayerPrefs.GetInt(currentSaveSlot + "-NumberOfGems") + (numberOfGemsUnlocked - alreadyUnlockedGems));
 			
 
 
